@@ -1,0 +1,5 @@
+public enum AdsState
+{
+    None,
+    All
+}
