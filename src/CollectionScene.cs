@@ -99,8 +99,7 @@ public class CollectionScene : SceneCtrl
             case GameSDKState.Test:
                 break;
             default:
-                // The check allows a view at ADTimes 5, one past the cap used to hide the button.
-                if (TJSDKBase.Instance.IsIncentReady() && GameManager.ADTimes <= 5)
+                if (TJSDKBase.Instance.IsIncentReady() && GameManager.ADTimes < 5)
                 {
                     TJSDKBase.Instance.ShowIncent(b =>
                     {

@@ -52,9 +52,9 @@ public class PlayerCtrl : MonoBehaviour
         {
             if (Bo_PointDown)
             {
-                // Offset from the current x to where the drag points, with 80 screen pixels per
-                // world unit; DragUpdate uses 60, so the two scales differ.
-                TargetX = StartPlayerX + (Input.mousePosition.x - StartTouchX) / 80f - transform.position.x;
+                // Offset from the current x to where the drag points, with 60 screen pixels per
+                // world unit, as in DragUpdate.
+                TargetX = StartPlayerX + (Input.mousePosition.x - StartTouchX) / 60f - transform.position.x;
             }
             // TargetX is a distance, so scaling by 20 closes the gap quickly; e.g. a 0.5 unit gap
             // moves 10 units per second sideways.

@@ -28,7 +28,8 @@ public class GameTests
     [Fact]
     public void APressStartsTheRunWhichEndsAtAMiss()
     {
-        Run("Player PointDown", "wait 0.4");
+        Run("Player PointDown", "mouse 60", "wait 0.4");
+        Assert.Equal(1, Ball.x, 2);
         Assert.StartsWith("nothing was hit", Run("Btn_Ball"));
         Run("wait 0.7");
         Assert.Equal("2", GameCtrl.instance.ScoreText.text);
@@ -111,6 +112,8 @@ public class GameTests
         Assert.Equal(15, GameManager.Gold);
         Assert.Equal(5, PlayerPrefs.GetInt("ADTimes"));
         Assert.False(collection.watchAdGo.gameObject.activeSelf);
+        Run("Collection WatchAd");
+        Assert.Equal(15, GameManager.Gold);
         Run("Collection Close");
         Assert.Equal(0, menu.position.y);
         Assert.DoesNotContain("Collection", Run("wait 0.3"));
