@@ -122,11 +122,11 @@ namespace UnityEngine
             return m.Invoke(this, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : args, null);
         }
 
-        public Coroutine StartCoroutine(IEnumerator routine) => Start(routine, null);
-        public Coroutine StartCoroutine(string methodName) => Start((IEnumerator)Call(methodName), methodName);
+        public Coroutine StartCoroutine(IEnumerator routine) => Begin(routine, null);
+        public Coroutine StartCoroutine(string methodName) => Begin((IEnumerator)Call(methodName), methodName);
         public void StopCoroutine(string methodName) => routines.RemoveAll(r => r.name == methodName);
 
-        Coroutine Start(IEnumerator body, string name)
+        Coroutine Begin(IEnumerator body, string name)
         {
             Routine r = new Routine { body = body, name = name };
             routines.Add(r);
