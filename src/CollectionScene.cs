@@ -109,11 +109,11 @@ public class CollectionScene : SceneCtrl
                             // Saved at once so the cap survives a restart.
                             PlayerPrefs.SetInt("ADTimes", GameManager.ADTimes);
                             GameManager.Gold += 15;
+                            if (GameManager.ADTimes >= 5)
+                                watchAdGo.gameObject.SetActive(false);
                         }
                     }, null);
                 }
-                if (GameManager.ADTimes >= 5)
-                    watchAdGo.gameObject.SetActive(false);
                 break;
         }
     }
