@@ -42,20 +42,20 @@ public class GiftPackageScence : SceneCtrl {
             return;
         }
         string giftStr = string.Empty;
-        string str3 = string.Empty;
+        string codeNumber = string.Empty;
         for (int i = 0; i < infos.Length; i++)
         {
             if (password.Contains(infos[i]))
             {
                 giftStr = (i + 1).ToString();
-                str3 = password.Replace(infos[i], string.Empty);
+                codeNumber = password.Replace(infos[i], string.Empty);
             }
         }
         try
         {
             // A code is accepted only if what remains after removing the match parses as an int;
             // the parsed value is not used.
-            int num2 = int.Parse(str3);
+            int.Parse(codeNumber);
         }
         catch (System.Exception exception)
         {
